@@ -1130,10 +1130,8 @@ namespace Gate
         private void buttonSetCountry_Click(object sender, EventArgs e)
         {
             List<string> code = new List<string>();
-            // An empty field leaves the list empty, so SendCommand stops before searching for the
-            // device.
-            if (textBoxCountryCode.Text != null && textBoxCountryCode.Text != "")
-                code.Add(textBoxCountryCode.Text);
+            // Added even when empty, so CMD_CCODE_WRITE reports the empty field itself.
+            code.Add(textBoxCountryCode.Text);
 
             Thread WritingThread = new Thread(() =>
             {
