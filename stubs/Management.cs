@@ -19,10 +19,9 @@ namespace System.Management
         private string path;
         private Dictionary<string, object> properties = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
 
-        internal ManagementBaseObject(string path, string name, object value)
+        internal ManagementBaseObject(string path)
         {
             this.path = path;
-            properties[name] = value;
         }
 
         public object this[string propertyName]
@@ -43,7 +42,7 @@ namespace System.Management
 
     public class ManagementObject : ManagementBaseObject
     {
-        internal ManagementObject(string path, string name, object value) : base(path, name, value) { }
+        internal ManagementObject(string path) : base(path) { }
     }
 
     public class ManagementObjectCollection : IEnumerable, IDisposable
@@ -99,13 +98,14 @@ namespace System.Management
                 string dependent = "Win32_PnPEntity.DeviceID=\"" + fields[1] + "\"";
                 if (pnp)
                 {
-                    ManagementObject device = new ManagementObject(dependent, "Caption", fields[0]);
+                    ManagementObject device = new ManagementObject(dependent);
+                    device["Caption"] = fields[0];
                     device["DeviceID"] = fields[1];
                     objects.Add(device);
                 }
                 else
                 {
-                    objects.Add(new ManagementObject("Win32_USBControllerDevice.Dependent=\"" + dependent.Replace("\"", "\\\"") + "\"", "Dependent", dependent));
+                    objects.Add(new ManagementObject("Win32_USBControllerDevice.Dependent=\"" + dependent.Replace("\"", "\\\"") + "\""));
                 }
             }
             return new ManagementObjectCollection(objects);
