@@ -377,9 +377,10 @@ namespace Gate
 
                 p = p.TrimEnd('\r', '\n');
 
-                // Int32.Parse throws if anything other than digits is left between "PHONE-" and
-                // the delimiter.
-                PhonesCount = Int32.Parse(p);
+                // If anything other than digits is left between "PHONE-" and the delimiter, the
+                // default stays.
+                int count;
+                if (Int32.TryParse(p, out count)) PhonesCount = count;
             }
 
             if (answ.Contains("REMOTE"))
@@ -392,7 +393,8 @@ namespace Gate
                 j = r.IndexOf('\r');
                 if (j >= 0) r = r.Remove(j);
 
-                RemotesCount = Int32.Parse(r);
+                int count;
+                if (Int32.TryParse(r, out count)) RemotesCount = count;
 
                 return true;
             }

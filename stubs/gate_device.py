@@ -16,6 +16,7 @@ parser.add_argument("--phones", type=int, default=500, help="phone capacity (def
 parser.add_argument("--remotes", type=int, default=100, help="remote capacity (default 100)")
 parser.add_argument("--no-remote", action="store_true", help="a board without remote support")
 parser.add_argument("--no-admin", action="store_true", help="no administrator number stored")
+parser.add_argument("--info", help="the reply to i in place of PHONE-n,REMOTE-m")
 args = parser.parse_args()
 
 vid, pid = args.vid_pid.upper().split("/")
@@ -59,6 +60,8 @@ threading.Thread(target=radio, daemon=True).start()
 def answer(cmd):
     """The answer lines to one command; none to a command the board does not know."""
     if cmd == "i":
+        if args.info:
+            return [args.info]
         return ["PHONE-%d" % args.phones + ("" if args.no_remote else ",REMOTE-%d" % args.remotes)]
     if cmd == "f":
         return ["f" + country[0]]

@@ -44,6 +44,17 @@ namespace Gate.Tests
         }
 
         [Fact]
+        public void ChecksANumberWhenTheInfoReplyHoldsNoCounts()
+        {
+            using (new Device("--info PHONE-,REMOTE-"))
+            using (App app = new App())
+            {
+                app.Type("textBoxCheck", "+79990001122");
+                app.Run("buttonCheck", "Номер отсутствует");
+            }
+        }
+
+        [Fact]
         public void DeletesANumber()
         {
             using (new Device())
