@@ -860,7 +860,8 @@ namespace Gate
                         PhoneTable Form = new PhoneTable(PhoneTable.TableType.Phone, phone, this);
                         Form.StartPosition = FormStartPosition.CenterParent;
                         // If the table is confirmed, the edited list is written back on a new
-                        // thread as a list write, separate from this call.
+                        // thread as a list write. This call waits for it, so the tabs stay
+                        // disabled until the write ends.
                         if (Form.ShowDialog() == DialogResult.OK)
                         {
                             Thread RemovingThread = new Thread(() =>
@@ -868,6 +869,7 @@ namespace Gate
                                 SendCommand(CmdType.Phone, Cmd.CMD_WRITE_LIST, ref Form.Phones);
                             });
                             RemovingThread.Start();
+                            RemovingThread.Join();
                         }
                     }
                     break;
@@ -905,6 +907,7 @@ namespace Gate
                             SendCommand(CmdType.Remote, Cmd.CMD_REM_WRITE_LIST, ref Form1.Phones);
                         });
                         RemovingThread.Start();
+                        RemovingThread.Join();
                     }
                     break;
             }
