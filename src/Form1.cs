@@ -81,8 +81,9 @@ namespace Gate
 
             try
             {
-                ManagementObjectSearcher objOSDetails = new ManagementObjectSearcher("SELECT * FROM Win32_PnPEntity WHERE ConfigManagerErrorCode = 0");
-                foreach (ManagementObject usb in objOSDetails.Get())
+                using (ManagementObjectSearcher objOSDetails = new ManagementObjectSearcher("SELECT * FROM Win32_PnPEntity WHERE ConfigManagerErrorCode = 0"))
+                using (ManagementObjectCollection devices = objOSDetails.Get())
+                foreach (ManagementObject usb in devices)
                 {
                     try
                     {
