@@ -75,6 +75,16 @@ namespace Gate.Tests
             }));
         }
 
+        /// <summary>
+        /// Clears the log through its menu. Under Mono, the log scrolling while a dialog runs on
+        /// another thread can wait forever for an X event that the dialog's thread took, so a test
+        /// that opens a read table starts with the log short.
+        /// </summary>
+        public void ClearLog()
+        {
+            Do(() => Get<TextBox>("textBox1").ContextMenuStrip.Items["toolStripMenuItemClear"].PerformClick());
+        }
+
         public string Log
         {
             get { return (string)Do(() => Get<TextBox>("textBox1").Text); }

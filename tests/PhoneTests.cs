@@ -103,6 +103,7 @@ namespace Gate.Tests
                 app.Type("textBoxAdd", "+79990003344");
                 app.Run("buttonAdd", "Номер записан");
 
+                app.ClearLog();
                 app.Click("buttonReadAll");
                 PhoneTable table = App.Table();
                 Assert.Contains("Номера считаны. Всего 2, свободно 98", app.Log);

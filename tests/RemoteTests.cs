@@ -48,6 +48,7 @@ namespace Gate.Tests
                 app.Type("textBoxRemoteRx", "D4E5F6");
                 app.Run("buttonRemoteRxSave", "Пульт записан");
 
+                app.ClearLog();
                 app.Click("buttonRemoteRead");
                 PhoneTable table = App.Table();
                 Assert.Contains("Пульты считаны. Всего 2, свободно 98", app.Log);
