@@ -58,7 +58,7 @@ namespace Gate
             this.buttonSetCountry = new System.Windows.Forms.Button();
             this.textBoxCountryCode = new Gate.TextBoxPhone();
             this.label1 = new System.Windows.Forms.Label();
-            this.tabPageКуьщеуы = new System.Windows.Forms.TabPage();
+            this.tabPageRemotes = new System.Windows.Forms.TabPage();
             this.buttonRemoteWrite = new System.Windows.Forms.Button();
             this.buttonRemoteRead = new System.Windows.Forms.Button();
             this.buttonRemoteErase = new System.Windows.Forms.Button();
@@ -75,7 +75,7 @@ namespace Gate
             this.contextMenuStrip1.SuspendLayout();
             this.tabControl1.SuspendLayout();
             this.tabPagePhones.SuspendLayout();
-            this.tabPageКуьщеуы.SuspendLayout();
+            this.tabPageRemotes.SuspendLayout();
             this.groupBoxRemoteRx.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -283,7 +283,7 @@ namespace Gate
             this.tabControl1.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left)
             | System.Windows.Forms.AnchorStyles.Right)));
             this.tabControl1.Controls.Add(this.tabPagePhones);
-            this.tabControl1.Controls.Add(this.tabPageКуьщеуы);
+            this.tabControl1.Controls.Add(this.tabPageRemotes);
             this.tabControl1.Location = new System.Drawing.Point(7, 12);
             this.tabControl1.Name = "tabControl1";
             this.tabControl1.SelectedIndex = 0;
@@ -346,19 +346,19 @@ namespace Gate
             this.label1.TabIndex = 3;
             this.label1.Text = "Код страны";
             // 
-            // tabPageКуьщеуы
+            // tabPageRemotes
             // 
-            this.tabPageКуьщеуы.Controls.Add(this.buttonRemoteWrite);
-            this.tabPageКуьщеуы.Controls.Add(this.buttonRemoteRead);
-            this.tabPageКуьщеуы.Controls.Add(this.buttonRemoteErase);
-            this.tabPageКуьщеуы.Controls.Add(this.groupBoxRemoteRx);
-            this.tabPageКуьщеуы.Location = new System.Drawing.Point(4, 22);
-            this.tabPageКуьщеуы.Name = "tabPageКуьщеуы";
-            this.tabPageКуьщеуы.Padding = new System.Windows.Forms.Padding(3);
-            this.tabPageКуьщеуы.Size = new System.Drawing.Size(332, 312);
-            this.tabPageКуьщеуы.TabIndex = 1;
-            this.tabPageКуьщеуы.Text = "Пульты";
-            this.tabPageКуьщеуы.UseVisualStyleBackColor = true;
+            this.tabPageRemotes.Controls.Add(this.buttonRemoteWrite);
+            this.tabPageRemotes.Controls.Add(this.buttonRemoteRead);
+            this.tabPageRemotes.Controls.Add(this.buttonRemoteErase);
+            this.tabPageRemotes.Controls.Add(this.groupBoxRemoteRx);
+            this.tabPageRemotes.Location = new System.Drawing.Point(4, 22);
+            this.tabPageRemotes.Name = "tabPageRemotes";
+            this.tabPageRemotes.Padding = new System.Windows.Forms.Padding(3);
+            this.tabPageRemotes.Size = new System.Drawing.Size(332, 312);
+            this.tabPageRemotes.TabIndex = 1;
+            this.tabPageRemotes.Text = "Пульты";
+            this.tabPageRemotes.UseVisualStyleBackColor = true;
             // 
             // buttonRemoteWrite
             // 
@@ -482,7 +482,7 @@ namespace Gate
             this.tabControl1.ResumeLayout(false);
             this.tabPagePhones.ResumeLayout(false);
             this.tabPagePhones.PerformLayout();
-            this.tabPageКуьщеуы.ResumeLayout(false);
+            this.tabPageRemotes.ResumeLayout(false);
             this.groupBoxRemoteRx.ResumeLayout(false);
             this.groupBoxRemoteRx.PerformLayout();
             this.ResumeLayout(false);
@@ -514,7 +514,7 @@ namespace Gate
         private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemClear;
         private System.Windows.Forms.TabControl tabControl1;
         private System.Windows.Forms.TabPage tabPagePhones;
-        private System.Windows.Forms.TabPage tabPageКуьщеуы;
+        private System.Windows.Forms.TabPage tabPageRemotes;
         private System.Windows.Forms.GroupBox groupBoxRemoteRx;
         private System.Windows.Forms.Button buttonRx;
         private System.Windows.Forms.TextBox textBoxRemoteRx;
