@@ -90,28 +90,26 @@ namespace Gate
                         if (usb["Caption"].ToString().Contains("(COM"))
                         {
                             List<string> usb_temp = new List<string>();
-                            string t = usb["Caption"].ToString();
-                            int ix = t.IndexOf("(COM");
+                            string caption = usb["Caption"].ToString();
+                            int ix = caption.IndexOf("(COM");
                             // A caption ending "(COM3)" gives "COM3".
-                            string comport = t.Substring(ix + 1).TrimEnd(')');
+                            string comport = caption.Substring(ix + 1).TrimEnd(')');
                             usb_temp.Add(comport);
 
-                            string t1 = usb["deviceid"].ToString();
-                            int ix1 = t1.IndexOf("VID_");
-                            int ix2 = t1.IndexOf("PID_");
-                            string str1 = "";
-                            string str2 = "";
-                            if (ix1 != -1 && ix2 != -1)
+                            string deviceId = usb["deviceid"].ToString();
+                            int vidIndex = deviceId.IndexOf("VID_");
+                            int pidIndex = deviceId.IndexOf("PID_");
+                            string vid = "";
+                            string pid = "";
+                            if (vidIndex != -1 && pidIndex != -1)
                             {
                                 // Takes the 4 characters after "VID_" and after "PID_". Both are
                                 // left "" unless both markers are present.
-                                string t2 = t1.Substring(ix1 + 4);
-                                str1 = t2.Substring(0, 4);
-                                string t3 = t1.Substring(ix2 + 4);
-                                str2 = t3.Substring(0, 4);
+                                vid = deviceId.Substring(vidIndex + 4, 4);
+                                pid = deviceId.Substring(pidIndex + 4, 4);
                             }
-                            usb_temp.Add(str1);
-                            usb_temp.Add(str2);
+                            usb_temp.Add(vid);
+                            usb_temp.Add(pid);
                             USBCOMlist.Add(usb_temp);
                         }
                     }
