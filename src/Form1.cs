@@ -22,7 +22,7 @@ namespace Gate
         /// Divisor for the read pacing in SendRecv. A device that reports 1024 entries gets the
         /// full 200 ms per progress step.
         /// </summary>
-        private const int Fixed = 1024;
+        private const int ReadPacingDivisor = 1024;
         /// <summary>
         /// First character of the command being sent. The data handler uses it to decide whether to
         /// signal the waiting thread.
@@ -281,13 +281,13 @@ namespace Gate
                 if (filter == "R")
                 {
                     // The loop runs timeout/200 times, but each pause scales with the device's
-                    // capacity: 200 * count / Fixed ms. With 1024 phones and a 10000 ms timeout,
-                    // that is 50 steps of 200 ms, about 10 s. With 512 phones each step is 100 ms,
-                    // about 5 s. With a count of 0 every pause is 0 ms.
+                    // capacity: 200 * count / ReadPacingDivisor ms. With 1024 phones and a
+                    // 10000 ms timeout, that is 50 steps of 200 ms, about 10 s. With 512 phones
+                    // each step is 100 ms, about 5 s. With a count of 0 every pause is 0 ms.
                     for (int i = 0; i < timeout; i += 200)
                     {
                         UpdateStatus("Чтение номеров", (100 * i) / timeout, false);
-                        Thread.Sleep(200 * PhonesCount / Fixed);
+                        Thread.Sleep(200 * PhonesCount / ReadPacingDivisor);
                     }
                     return result;
                 }
@@ -296,7 +296,7 @@ namespace Gate
                     for (int i = 0; i < timeout; i += 200)
                     {
                         UpdateStatus("Чтение пультов", (100 * i) / timeout, false);
-                        Thread.Sleep(200 * RemotesCount / Fixed);
+                        Thread.Sleep(200 * RemotesCount / ReadPacingDivisor);
                     }
                     return result;
                 }
