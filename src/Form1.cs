@@ -856,16 +856,16 @@ namespace Gate
                         // Free slots equal the reported capacity minus the count read. With the
                         // 1024 default and 40 numbers, that shows 984 free.
                         UpdateStatus("Номера считаны. Всего " + phone.Count + ", свободно " + (PhonesCount - phone.Count).ToString(), 0, true);
-                        PhoneTable Form = new PhoneTable(PhoneTable.TableType.Phone, phone, this);
-                        Form.StartPosition = FormStartPosition.CenterParent;
+                        PhoneTable phoneTable = new PhoneTable(PhoneTable.TableType.Phone, phone, this);
+                        phoneTable.StartPosition = FormStartPosition.CenterParent;
                         // If the table is confirmed, the edited list is written back on a new
                         // thread as a list write. This call waits for it, so the tabs stay
                         // disabled until the write ends.
-                        if (Form.ShowDialog() == DialogResult.OK)
+                        if (phoneTable.ShowDialog() == DialogResult.OK)
                         {
                             Thread RemovingThread = new Thread(() =>
                             {
-                                SendCommand(CmdType.Phone, Cmd.CMD_WRITE_LIST, ref Form.Phones);
+                                SendCommand(CmdType.Phone, Cmd.CMD_WRITE_LIST, ref phoneTable.Phones);
                             });
                             RemovingThread.Start();
                             RemovingThread.Join();
@@ -897,13 +897,13 @@ namespace Gate
                     }
 
                     UpdateStatus("Пульты считаны. Всего " + phone.Count + ", свободно " + (RemotesCount - phone.Count).ToString(), 0, true);
-                    PhoneTable Form1 = new PhoneTable(PhoneTable.TableType.Remote, phone, this);
-                    Form1.StartPosition = FormStartPosition.CenterParent;
-                    if (Form1.ShowDialog() == DialogResult.OK)
+                    PhoneTable remoteTable = new PhoneTable(PhoneTable.TableType.Remote, phone, this);
+                    remoteTable.StartPosition = FormStartPosition.CenterParent;
+                    if (remoteTable.ShowDialog() == DialogResult.OK)
                     {
                         Thread RemovingThread = new Thread(() =>
                         {
-                            SendCommand(CmdType.Remote, Cmd.CMD_REM_WRITE_LIST, ref Form1.Phones);
+                            SendCommand(CmdType.Remote, Cmd.CMD_REM_WRITE_LIST, ref remoteTable.Phones);
                         });
                         RemovingThread.Start();
                         RemovingThread.Join();
@@ -985,9 +985,9 @@ namespace Gate
 
         private void buttonAddList_Click(object sender, EventArgs e)
         {
-            PhoneTable Form = new PhoneTable(PhoneTable.TableType.Phone);
-            Form.StartPosition = FormStartPosition.CenterParent;
-            if (Form.ShowDialog() != DialogResult.OK)
+            PhoneTable table = new PhoneTable(PhoneTable.TableType.Phone);
+            table.StartPosition = FormStartPosition.CenterParent;
+            if (table.ShowDialog() != DialogResult.OK)
             {
                 UpdateStatus("Запись номеров отменена", 0, true);
                 return;
@@ -995,7 +995,7 @@ namespace Gate
 
             Thread AddingThread = new Thread(() =>
             {
-                SendCommand(CmdType.Phone, Cmd.CMD_WRITE_LIST, ref Form.Phones);
+                SendCommand(CmdType.Phone, Cmd.CMD_WRITE_LIST, ref table.Phones);
             });
             AddingThread.Start();
         }
@@ -1102,9 +1102,9 @@ namespace Gate
 
         private void buttonRemoteWrite_Click(object sender, EventArgs e)
         {
-            PhoneTable Form = new PhoneTable(PhoneTable.TableType.Remote);
-            Form.StartPosition = FormStartPosition.CenterParent;
-            if (Form.ShowDialog() != DialogResult.OK)
+            PhoneTable table = new PhoneTable(PhoneTable.TableType.Remote);
+            table.StartPosition = FormStartPosition.CenterParent;
+            if (table.ShowDialog() != DialogResult.OK)
             {
                 UpdateStatus("Запись пультов отменена", 0, true);
                 return;
@@ -1112,7 +1112,7 @@ namespace Gate
 
             Thread AddingThread = new Thread(() =>
             {
-                SendCommand(CmdType.Remote, Cmd.CMD_REM_WRITE_LIST, ref Form.Phones);
+                SendCommand(CmdType.Remote, Cmd.CMD_REM_WRITE_LIST, ref table.Phones);
             });
             AddingThread.Start();
         }
