@@ -54,7 +54,7 @@ namespace Gate
         private void SetStatusProgress(string str, int val, bool log)
         {
             // A value of 0 hides the progress bar, so status-only messages pass 0.
-            toolStripProgressBar1.Visible = (val == 0) ? false : true;
+            toolStripProgressBar1.Visible = val != 0;
             toolStripProgressBar1.Value = val;
             toolStripStatusLabel1.Text = str;
             if (log)
@@ -501,7 +501,7 @@ namespace Gate
                             // next carriage return.
                             answ = answ.Substring(n + 1);
                             answ = answ.Substring(0, answ.IndexOf('\r'));
-                            UpdateStatus("Установлен код страны: +" + answ.ToString(), 0, true);
+                            UpdateStatus("Установлен код страны: +" + answ, 0, true);
                         }
                         else
                         {
